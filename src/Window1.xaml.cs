@@ -60,8 +60,7 @@ namespace RadGridViewWpf_2009_Q1SP11
           this.Related = new List<Message>();
           for( int i = 0; i < 3; ++i )
           {          
-            Message msg = new Message(false);
-            this.Related.Add(msg);
+            this.Related.Add(new Message(false));
           }
         }
 
