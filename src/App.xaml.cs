@@ -1,6 +1,5 @@
 using System;
 using System.Windows;
-using System.Runtime.Serialization.Json;
 
 namespace RadGridViewWpf_2009_Q1SP11
 {

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
-using System.Runtime.Serialization.Json;
 using Telerik.Windows.Controls;
 
 namespace RadGridViewWpf_2009_Q1SP11
